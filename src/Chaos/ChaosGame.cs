@@ -332,7 +332,7 @@ namespace Chaos
             // int multiply happens before the cast to long, so a very large oversampled
             // width*height can overflow before quality is applied.
             __maxPixelsQuantity = (long)(__width * __height * __quality);
-            __workImage = new Bitmap(width, height, System.Drawing.Imaging.PixelFormat.Format48bppRgb);
+            __workImage = new Bitmap(width, height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
             __alphaChannel = new double[__width, __height];
             __colorChannel = new double[__width, __height];
             __randomNumber = new System.Random(__randomSeed);
@@ -388,13 +388,13 @@ namespace Chaos
             {
                 if (__height > __width)
                 {
-                    // Integer division: 1200x1600 gives (1600-1200)/1200 = 0, so only a side at
-                    // least twice the other widens the view.
-                    imageRatio = (__height - __width) / __width;
+                    // Computed in double, so 1200x1600 gives (1600-1200)/1200 = 1/3 and each
+                    // pixel covers the same distance on both axes.
+                    imageRatio = (double)(__height - __width) / __width;
                 }
                 else
                 {
-                    xRatio = (__width - __height) / __height;
+                    xRatio = (double)(__width - __height) / __height;
                 }
             }
 
@@ -649,10 +649,10 @@ namespace Chaos
                     }
                 }
             }
-            var colors = new Bitmap(__width, __height, System.Drawing.Imaging.PixelFormat.Format48bppRgb);
+            var colors = new Bitmap(__width, __height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
             Graphics colorsGraph = Graphics.FromImage(colors);
             colorsGraph.FillRectangle(Brushes.Black, 0, 0, colors.Width, colors.Height);
-            // Locked as 32bpp ARGB even though the bitmap is 48bpp, so GDI+ converts on unlock.
+            // Locked as 32bpp ARGB even though the bitmap is 24bpp, so GDI+ converts on unlock.
             // The loop writes 4 bytes per pixel in B, G, R, A order.
             var bitmapData = colors.LockBits(new Rectangle(0, 0, colors.Width, colors.Height), System.Drawing.Imaging.ImageLockMode.WriteOnly, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
 

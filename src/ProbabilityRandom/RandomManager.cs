@@ -73,7 +73,7 @@ namespace ProbabilityRandom
         public void GenerateExactNext(long _maxIterationsCount)
         {
             counter = 0;
-            maxIterationsCount = _maxIterationsCount;
+            maxCount = maxIterationsCount = _maxIterationsCount;
 
             long temp = 0;
 
