@@ -1,0 +1,132 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using WonderlandFlameFractal.Fractal.presetsDataSetTableAdapters;
+using Xunit;
+
+namespace WonderlandFlameFractal.Tests
+{
+    /// <summary>
+    /// Jobs 7 to 10: each test starts the program on its own fresh database.
+    /// </summary>
+    public class PresetsTests : IDisposable
+    {
+        private readonly MainForm form;
+        private readonly ListView presetsList;
+
+        public PresetsTests()
+        {
+            TestSupport.UseFreshDatabase();
+            form = TestSupport.StartMainForm();
+            presetsList = TestSupport.Get<ListView>(form, "presetsListView");
+            TestSupport.WaitFor(() => presetsList.Enabled);
+        }
+
+        public void Dispose()
+        {
+            form.Dispose();
+        }
+
+        private void SaveAs(string name, string description)
+        {
+            TestSupport.AnswerNextDialog(dialog =>
+            {
+                TestSupport.Get<TextBox>(dialog, "nameTextBox").Text = name;
+                TestSupport.Get<TextBox>(dialog, "descriptionTextBox").Text = description;
+                TestSupport.Get<Button>(dialog, "okButton").PerformClick();
+            });
+            TestSupport.Call(form, "saveAsButton_Click", null, EventArgs.Empty);
+            TestSupport.WaitFor(() => presetsList.Enabled);
+        }
+
+        private void Select(int index)
+        {
+            presetsList.Items[index].Selected = true;
+            TestSupport.WaitFor(() => presetsList.Enabled);
+        }
+
+        [Fact]
+        public void SaveAsAddsThePresetWithAllItsParts()
+        {
+            TestSupport.Get<TextBox>(form, "widthTextBox").Text = "123";
+            SaveAs("Diagonal", "two functions");
+
+            Assert.Equal(new[] { "Diagonal" }, presetsList.Items.Cast<ListViewItem>().Select(item => item.Text));
+            var preset = new PresetsTableAdapter().GetData().Rows[0];
+            Assert.Equal("two functions", preset["Description"]);
+            Assert.Equal(123, preset["ImageWidth"]);
+            Assert.Equal(256, new PaletteTableAdapter().GetData().Rows.Count);
+            Assert.Equal(2, new CoefficientsTableAdapter().GetData().Rows.Count);
+
+            // An existing name is replaced only after confirmation.
+            TestSupport.AnswerNextDialog(dialog =>
+            {
+                TestSupport.Get<TextBox>(dialog, "nameTextBox").Text = "Diagonal";
+                TestSupport.Get<Button>(dialog, "okButton").PerformClick();
+                TestSupport.AnswerNextDialog(confirm => confirm.DialogResult = DialogResult.No);
+            });
+            TestSupport.Call(form, "saveAsButton_Click", null, EventArgs.Empty);
+            TestSupport.WaitFor(() => presetsList.Enabled);
+            Assert.Equal("two functions", new PresetsTableAdapter().GetData().Rows[0]["Description"]);
+        }
+
+        [Fact]
+        public void SelectingAPresetRestoresItsParametersFunctionsAndPalette()
+        {
+            TestSupport.UseTwoFunctions();
+            TestSupport.Get<TextBox>(form, "widthTextBox").Text = "123";
+            Color savedColor = MainForm.pal[7];
+            SaveAs("Diagonal", "");
+
+            TestSupport.Get<TextBox>(form, "widthTextBox").Text = "300";
+            TestSupport.Call(form, "randomPaletteButton_Click", null, EventArgs.Empty);
+            MainForm.gameInstance.CreateAffineFunctionsParameters(3);
+            Select(0);
+
+            Assert.Equal("123", TestSupport.Get<TextBox>(form, "widthTextBox").Text);
+            Assert.Equal(2, MainForm.gameInstance.functionsQuantity);
+            Assert.Equal(0.5, MainForm.gameInstance.functionsCoefs[1].f);
+            Assert.Equal(1, MainForm.gameInstance.functionsColors[1]);
+            Assert.Equal(savedColor.ToArgb(), MainForm.pal[7].ToArgb());
+        }
+
+        [Fact]
+        public void SaveReplacesTheSelectedPreset()
+        {
+            string caption = null;
+            TestSupport.AnswerNextDialog(dialog => { caption = dialog.Text; dialog.Close(); });
+            TestSupport.Call(form, "saveButton_Click", null, EventArgs.Empty);
+            Assert.Equal("Error", caption);
+
+            SaveAs("Diagonal", "first");
+            Select(0);
+            TestSupport.Get<TextBox>(form, "heightTextBox").Text = "77";
+            TestSupport.AnswerNextDialog(dialog => dialog.DialogResult = DialogResult.Yes);
+            TestSupport.Call(form, "saveButton_Click", null, EventArgs.Empty);
+            TestSupport.WaitFor(() => presetsList.Enabled && presetsList.Items.Count == 1);
+
+            var presets = new PresetsTableAdapter().GetData();
+            Assert.Equal(1, presets.Rows.Count);
+            Assert.Equal("first", presets.Rows[0]["Description"]);
+            Assert.Equal(77, presets.Rows[0]["ImageHeight"]);
+            Assert.Equal(256, new PaletteTableAdapter().GetData().Rows.Count);
+        }
+
+        [Fact]
+        public void DeleteRemovesThePresetAndAllItsRows()
+        {
+            SaveAs("Diagonal", "");
+            SaveAs("Kept", "");
+            Select(0);
+            TestSupport.AnswerNextDialog(dialog => dialog.DialogResult = DialogResult.Yes);
+            TestSupport.Call(form, "removeButton_Click", null, EventArgs.Empty);
+            TestSupport.WaitFor(() => presetsList.Enabled && presetsList.Items.Count == 1);
+
+            Assert.Equal("Kept", presetsList.Items[0].Text);
+            Assert.Equal(1, new PresetsTableAdapter().GetData().Rows.Count);
+            Assert.Equal(256, new PaletteTableAdapter().GetData().Rows.Count);
+            Assert.Equal(2, new WeightsTableAdapter().GetData().Rows.Count);
+        }
+    }
+}
