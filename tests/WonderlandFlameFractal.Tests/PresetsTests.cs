@@ -86,7 +86,7 @@ namespace WonderlandFlameFractal.Tests
 
             Assert.Equal("123", TestSupport.Get<TextBox>(form, "widthTextBox").Text);
             Assert.Equal(2, MainForm.gameInstance.functionsQuantity);
-            Assert.Equal(0.5, MainForm.gameInstance.functionsCoefs[1].f);
+            Assert.Equal(0.25, MainForm.gameInstance.functionsCoefs[1].f);
             Assert.Equal(1, MainForm.gameInstance.functionsColors[1]);
             Assert.Equal(savedColor.ToArgb(), MainForm.pal[7].ToArgb());
         }

@@ -77,7 +77,7 @@ namespace WonderlandFlameFractal.Tests
         }
 
         /// <summary>
-        /// Gives the main game two halving functions, towards (0, 0) and towards (1, 1), with
+        /// Gives the main game two halving functions, towards (-0.5, -0.5) and (0.5, 0.5), with
         /// equal weights and the two ends of the palette: they draw the diagonal between.
         /// </summary>
         public static void UseTwoFunctions()
@@ -87,8 +87,8 @@ namespace WonderlandFlameFractal.Tests
             {
                 MainForm.gameInstance.functionsCoefs[i].a = 0.5;
                 MainForm.gameInstance.functionsCoefs[i].e = 0.5;
-                MainForm.gameInstance.functionsCoefs[i].c = i * 0.5;
-                MainForm.gameInstance.functionsCoefs[i].f = i * 0.5;
+                MainForm.gameInstance.functionsCoefs[i].c = i * 0.5 - 0.25;
+                MainForm.gameInstance.functionsCoefs[i].f = i * 0.5 - 0.25;
                 MainForm.gameInstance.functionsWeights[i] = 0.5;
                 MainForm.gameInstance.functionsColors[i] = i;
             }
