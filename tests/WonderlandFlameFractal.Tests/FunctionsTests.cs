@@ -82,6 +82,8 @@ namespace WonderlandFlameFractal.Tests
                 Assert.True(Type(box, "cTextBox", "half").Cancel);
                 Assert.Equal("Error", caption);
                 Assert.Equal(-0.25, box.FunctionsParameters[0].coefficients.c);
+                TestSupport.Get<TextBox>(box, "cTextBox").Text = "-0.25";
+                dialog.Close();
             }
         }
     }
