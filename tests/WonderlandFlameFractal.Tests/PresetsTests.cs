@@ -56,7 +56,7 @@ namespace WonderlandFlameFractal.Tests
             var preset = new PresetsTableAdapter().GetData().Rows[0];
             Assert.Equal("two functions", preset["Description"]);
             Assert.Equal(123, preset["ImageWidth"]);
-            Assert.Equal(256, new PaletteTableAdapter().GetData().Rows.Count);
+            Assert.Equal(MainForm.maxColor, new PaletteTableAdapter().GetData().Rows.Count);
             Assert.Equal(2, new CoefficientsTableAdapter().GetData().Rows.Count);
 
             // An existing name is replaced only after confirmation.
@@ -110,7 +110,7 @@ namespace WonderlandFlameFractal.Tests
             Assert.Equal(1, presets.Rows.Count);
             Assert.Equal("first", presets.Rows[0]["Description"]);
             Assert.Equal(77, presets.Rows[0]["ImageHeight"]);
-            Assert.Equal(256, new PaletteTableAdapter().GetData().Rows.Count);
+            Assert.Equal(MainForm.maxColor, new PaletteTableAdapter().GetData().Rows.Count);
         }
 
         [Fact]
@@ -125,7 +125,7 @@ namespace WonderlandFlameFractal.Tests
 
             Assert.Equal("Kept", presetsList.Items[0].Text);
             Assert.Equal(1, new PresetsTableAdapter().GetData().Rows.Count);
-            Assert.Equal(256, new PaletteTableAdapter().GetData().Rows.Count);
+            Assert.Equal(MainForm.maxColor, new PaletteTableAdapter().GetData().Rows.Count);
             Assert.Equal(2, new WeightsTableAdapter().GetData().Rows.Count);
         }
     }
