@@ -77,10 +77,9 @@ namespace WonderlandFlameFractal.Tests
             {
                 dialog.Show();
                 FunctionBox.FunctionBox box = TestSupport.Get<FunctionBox.FunctionBox>(dialog, "functionBox");
-                string caption = null;
-                TestSupport.AnswerNextDialog(message => { caption = message.Text; message.Close(); });
+                string[] message = TestSupport.AnswerNextMessage(DialogResult.OK);
                 Assert.True(Type(box, "cTextBox", "half").Cancel);
-                Assert.Equal("Error", caption);
+                Assert.Equal("Please enter a number", message[0]);
                 Assert.Equal(-0.25, box.FunctionsParameters[0].coefficients.c);
                 TestSupport.Get<TextBox>(box, "cTextBox").Text = "-0.25";
                 dialog.Close();

@@ -41,10 +41,9 @@ namespace WonderlandFlameFractal.Tests
                 // A refused value keeps the palette.
                 Palette kept = MainForm.pal;
                 TestSupport.Get<TextBox>(form, "maxColorTextBox").Text = "5";
-                string caption = null;
-                TestSupport.AnswerNextDialog(dialog => { caption = dialog.Text; dialog.Close(); });
+                string[] message = TestSupport.AnswerNextMessage(DialogResult.OK);
                 TestSupport.Call(form, "randomPaletteButton_Click", null, EventArgs.Empty);
-                Assert.Equal("Error", caption);
+                Assert.Equal("Maximum Color must be in {10..300}.", message[0]);
                 Assert.Same(kept, MainForm.pal);
             }
         }

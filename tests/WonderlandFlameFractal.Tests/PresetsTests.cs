@@ -64,7 +64,7 @@ namespace WonderlandFlameFractal.Tests
             {
                 TestSupport.Get<TextBox>(dialog, "nameTextBox").Text = "Diagonal";
                 TestSupport.Get<Button>(dialog, "okButton").PerformClick();
-                TestSupport.AnswerNextDialog(confirm => confirm.DialogResult = DialogResult.No);
+                TestSupport.AnswerNextMessage(DialogResult.No);
             });
             TestSupport.Call(form, "saveAsButton_Click", null, EventArgs.Empty);
             TestSupport.WaitFor(() => presetsList.Enabled);
@@ -94,15 +94,14 @@ namespace WonderlandFlameFractal.Tests
         [Fact]
         public void SaveReplacesTheSelectedPreset()
         {
-            string caption = null;
-            TestSupport.AnswerNextDialog(dialog => { caption = dialog.Text; dialog.Close(); });
+            string[] message = TestSupport.AnswerNextMessage(DialogResult.OK);
             TestSupport.Call(form, "saveButton_Click", null, EventArgs.Empty);
-            Assert.Equal("Error", caption);
+            Assert.Equal("You don't select any preset.", message[0]);
 
             SaveAs("Diagonal", "first");
             Select(0);
             TestSupport.Get<TextBox>(form, "heightTextBox").Text = "77";
-            TestSupport.AnswerNextDialog(dialog => dialog.DialogResult = DialogResult.Yes);
+            TestSupport.AnswerNextMessage(DialogResult.Yes);
             TestSupport.Call(form, "saveButton_Click", null, EventArgs.Empty);
             TestSupport.WaitFor(() => presetsList.Enabled && presetsList.Items.Count == 1);
 
@@ -119,7 +118,7 @@ namespace WonderlandFlameFractal.Tests
             SaveAs("Diagonal", "");
             SaveAs("Kept", "");
             Select(0);
-            TestSupport.AnswerNextDialog(dialog => dialog.DialogResult = DialogResult.Yes);
+            TestSupport.AnswerNextMessage(DialogResult.Yes);
             TestSupport.Call(form, "removeButton_Click", null, EventArgs.Empty);
             TestSupport.WaitFor(() => presetsList.Enabled && presetsList.Items.Count == 1);
 

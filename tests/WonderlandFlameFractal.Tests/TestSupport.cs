@@ -94,6 +94,21 @@ namespace WonderlandFlameFractal.Tests
             }
         }
 
+        /// <summary>
+        /// Answers the next message box with the given button and returns a holder that receives
+        /// the message's text.
+        /// </summary>
+        public static string[] AnswerNextMessage(DialogResult answer)
+        {
+            string[] message = new string[1];
+            AnswerNextDialog(dialog =>
+            {
+                message[0] = Get<string>(dialog, "msgbox_text");
+                dialog.DialogResult = answer;
+            });
+            return message;
+        }
+
         public static MainForm StartMainForm()
         {
             MainForm form = new MainForm();
