@@ -376,6 +376,10 @@ namespace WonderlandFlameFractal {
             InitializeComponent();
             #endregion
 
+            // The handle is made before the loading thread starts, so that InvokeRequired always
+            // sends its finishing call to this form's thread.
+            this.CreateHandle();
+
             // Initialize data base tables.
             LoadTables();
 

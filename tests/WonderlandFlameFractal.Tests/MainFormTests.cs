@@ -1,9 +1,11 @@
 using System;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using Chaos;
 using Xunit;
 
 namespace WonderlandFlameFractal.Tests
@@ -28,6 +30,12 @@ namespace WonderlandFlameFractal.Tests
 
         public void Dispose()
         {
+            // The engine's progress ticks come from the thread pool and may still be on their way
+            // when a pass has ended: the form leaves them and answers those already sent.
+            MainForm.gameInstance.DrawingTimerTickEvent -= (ChaosGame.Event)Delegate.CreateDelegate(typeof(ChaosGame.Event), form, "DrawingTimerTickEvent");
+            MainForm.gameInstance.ColoringTimerTickEvent -= (ChaosGame.Event)Delegate.CreateDelegate(typeof(ChaosGame.Event), form, "ColoringTimerTickEvent");
+            Stopwatch watch = Stopwatch.StartNew();
+            TestSupport.WaitFor(() => watch.ElapsedMilliseconds > 300);
             form.Dispose();
         }
 
@@ -112,7 +120,8 @@ namespace WonderlandFlameFractal.Tests
         {
             Compile("120", "90", "1");
             TestSupport.WaitFor(() => compileButton.Text == "Compile");
-            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".jpg");
+            // An empty folder gives the dialog no thumbnails to make after it has closed.
+            string file = Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName, "flame.jpg");
             TestSupport.Get<SaveFileDialog>(form, "pictureSaveFileDialog").FileName = file;
             TestSupport.AnswerNextDialog(dialog => dialog.DialogResult = DialogResult.OK);
             TestSupport.Call(form, "saveToolStripMenuItem_Click", null, EventArgs.Empty);
