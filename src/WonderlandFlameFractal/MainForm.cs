@@ -434,7 +434,8 @@ namespace WonderlandFlameFractal {
             }
 
             // Application.Exit also closes any open render dialogs, which run on their own
-            // threads.
+            // threads. It raises FormClosing on this form again, so the handler leaves first.
+            this.FormClosing -= new System.Windows.Forms.FormClosingEventHandler(this.MainForm_FormClosing);
             Application.Exit();
         }
 

@@ -165,7 +165,7 @@ namespace WonderlandFlameFractal.Tests
         }
 
         [Fact]
-        public void ExitIsRefusedWhileDrawing()
+        public void ExitIsRefusedWhileDrawingAndClosesAfterwards()
         {
             Compile("2000", "2000", "100");
             string[] message = TestSupport.AnswerNextMessage(DialogResult.OK);
@@ -173,6 +173,9 @@ namespace WonderlandFlameFractal.Tests
             Assert.Equal("In processing state you can't close program!", message[0]);
             Assert.True(form.Visible);
             TestSupport.Call(form, "drawButton_Click", null, EventArgs.Empty);
+
+            TestSupport.Call(form, "exitToolStripMenuItem_Click", null, EventArgs.Empty);
+            TestSupport.WaitFor(() => form.IsDisposed);
         }
     }
 }
