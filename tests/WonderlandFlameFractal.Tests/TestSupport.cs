@@ -39,11 +39,6 @@ namespace WonderlandFlameFractal.Tests
             return (T)Field(instance, name).GetValue(instance);
         }
 
-        public static void Set(object instance, string name, object value)
-        {
-            Field(instance, name).SetValue(instance, value);
-        }
-
         public static object Call(object instance, string name, params object[] arguments)
         {
             return instance.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(instance, arguments);
