@@ -12,12 +12,17 @@ namespace WonderlandFlameFractal.Tests
     /// </summary>
     public class PresetsTests : IDisposable
     {
-        private readonly MainForm form;
-        private readonly ListView presetsList;
+        private MainForm form;
+        private ListView presetsList;
 
         public PresetsTests()
         {
             TestSupport.UseFreshDatabase();
+            Start();
+        }
+
+        private void Start()
+        {
             form = TestSupport.StartMainForm();
             presetsList = TestSupport.Get<ListView>(form, "presetsListView");
             TestSupport.WaitFor(() => presetsList.Enabled);
@@ -75,9 +80,14 @@ namespace WonderlandFlameFractal.Tests
         public void SelectingAPresetRestoresItsParametersFunctionsAndPalette()
         {
             TestSupport.UseTwoFunctions();
+            MainForm.gameInstance.functionsCoefs[1].f = 0.1;
             TestSupport.Get<TextBox>(form, "widthTextBox").Text = "123";
+            TestSupport.Get<TextBox>(form, "centerXTextBox").Text = "0.1";
             Color savedColor = MainForm.pal[7];
             SaveAs("Diagonal", "");
+            // A new start reads the preset back from the database.
+            form.Dispose();
+            Start();
 
             TestSupport.Get<TextBox>(form, "widthTextBox").Text = "300";
             TestSupport.Call(form, "randomPaletteButton_Click", null, EventArgs.Empty);
@@ -85,8 +95,9 @@ namespace WonderlandFlameFractal.Tests
             Select(0);
 
             Assert.Equal("123", TestSupport.Get<TextBox>(form, "widthTextBox").Text);
+            Assert.Equal("0.1", TestSupport.Get<TextBox>(form, "centerXTextBox").Text);
             Assert.Equal(2, MainForm.gameInstance.functionsQuantity);
-            Assert.Equal(0.25, MainForm.gameInstance.functionsCoefs[1].f);
+            Assert.Equal(0.1, MainForm.gameInstance.functionsCoefs[1].f);
             Assert.Equal(1, MainForm.gameInstance.functionsColors[1]);
             Assert.Equal(savedColor.ToArgb(), MainForm.pal[7].ToArgb());
         }
