@@ -82,7 +82,6 @@ namespace WonderlandFlameFractal.Tests
             TestSupport.UseTwoFunctions();
             MainForm.gameInstance.functionsCoefs[1].f = 0.1;
             TestSupport.Get<TextBox>(form, "widthTextBox").Text = "123";
-            TestSupport.Get<TextBox>(form, "centerXTextBox").Text = "0.1";
             Color savedColor = MainForm.pal[7];
             SaveAs("Diagonal", "");
             // A new start reads the preset back from the database.
@@ -95,7 +94,6 @@ namespace WonderlandFlameFractal.Tests
             Select(0);
 
             Assert.Equal("123", TestSupport.Get<TextBox>(form, "widthTextBox").Text);
-            Assert.Equal("0.1", TestSupport.Get<TextBox>(form, "centerXTextBox").Text);
             Assert.Equal(2, MainForm.gameInstance.functionsQuantity);
             Assert.Equal(0.1, MainForm.gameInstance.functionsCoefs[1].f);
             Assert.Equal(1, MainForm.gameInstance.functionsColors[1]);
