@@ -474,12 +474,13 @@ namespace Chaos
                 outY_unrotated = (flamePoint_CoordY * cos_t) + (flamePoint_CoordX * sin_t);
 
                 // The first 20 samples are dropped while the point settles onto the attractor.
-                // Bounds are half-open, so the pixel index stays within 0..width-1 and
-                // 0..height-1.
+                // Bounds are half-open; a point a rounding error below X_B or Y_B can still round
+                // up to width or height, so that index is held on the last pixel and the pixel
+                // index stays within 0..width-1 and 0..height-1.
                 if ((outX_unrotated >= X_A && outX_unrotated < X_B && outY_unrotated >= Y_A && outY_unrotated < Y_B) && pixelCount > 20)
                 {
-                    pointOnImage_CoordX = (int)(outX_unrotated * kx + cx);
-                    pointOnImage_CoordY = (int)(outY_unrotated * ky + cy);
+                    pointOnImage_CoordX = Math.Min((int)(outX_unrotated * kx + cx), __width - 1);
+                    pointOnImage_CoordY = Math.Min((int)(outY_unrotated * ky + cy), __height - 1);
 
                     // Counts hits per pixel and keeps the highest count for log scaling in
                     // Colorize.

@@ -47,6 +47,28 @@ namespace WonderlandFlameFractal.Tests
         }
 
         [Fact]
+        public void APointARoundingErrorBelowTheWindowsEdgeLandsOnTheEdgePixel()
+        {
+            // One halving map towards (1, 1), the window's corner at zoom 1: its points pass
+            // 1 - 2^-53, which the in-window test accepts.
+            ChaosGame game = new ChaosGame();
+            game.CreateAffineFunctionsParameters(1);
+            game.functionsCoefs[0].a = 0.5;
+            game.functionsCoefs[0].c = 0.5;
+            game.functionsCoefs[0].e = 0.5;
+            game.functionsCoefs[0].f = 0.5;
+            game.functionsWeights[0] = 1;
+            ManualResetEvent drawn = new ManualResetEvent(false);
+            game.DrawingCompleteEvent += () => drawn.Set();
+
+            game.DrawFlame(100, 1, 300, 300, 1, 0, 0, 1, true, 0.0);
+            Assert.True(drawn.WaitOne(TimeSpan.FromSeconds(60)));
+
+            double[,] hits = TestSupport.Get<double[,]>(game, "__alphaChannel");
+            Assert.True(hits[299, 299] > 0);
+        }
+
+        [Fact]
         public void ExactNextHoldsAnIndexToItsShareOfTheCount()
         {
             // Weights that sum to 0.5 leave the rest of the lookup table to index 0, so Next alone
