@@ -441,8 +441,8 @@ namespace Chaos
             }
 
 
-            // Unmanaged copy, 8 bytes per double, read by pointer in the loop. It is freed only on
-            // normal completion.
+            // Unmanaged copy, 8 bytes per double, read by pointer in the loop. It is freed when the
+            // loop ends, also when CancelDrawing aborts the thread.
             IntPtr c = Marshal.AllocHGlobal(co.Length * 8);
 
             Marshal.Copy(co, 0, c, co.Length);
@@ -453,49 +453,54 @@ namespace Chaos
             double* p = (double*)c.ToPointer();
             double* starting = p;
 
-            while (pixelCount < __maxPixelsQuantity)
+            try
             {
-                pixelCount++;
-                // Take a random function
-                functionIndex = rngFunctions.ExactNext();
-
-                // Apply that function's a to f parameters to flame point
-                p = starting + functionIndex * 6;
-                outputX = flamePoint_CoordX * p[0] + flamePoint_CoordY * (*(p + 1)) + (*(p + 2));
-                outputY = flamePoint_CoordX * p[3] + flamePoint_CoordY * (*(p + 4)) + (*(p + 5));
-
-                Variations(functionsVariation[functionIndex], outputX, outputY, ref flamePoint_CoordX, ref flamePoint_CoordY);
-                // Averages with the function's colour, so recent functions dominate. A colour of 1
-                // applied twice from 0 gives 0.5, then 0.75.
-                randomColor = (randomColor + functionsColors[functionIndex]) / 2;
-
-                // To create non-rectangular images, do the test based on un-rotated pixel coordinates
-                outX_unrotated = (flamePoint_CoordX * cos_t) - (flamePoint_CoordY * sin_t);
-                outY_unrotated = (flamePoint_CoordY * cos_t) + (flamePoint_CoordX * sin_t);
-
-                // The first 20 samples are dropped while the point settles onto the attractor.
-                // Bounds are half-open; a point a rounding error below X_B or Y_B can still round
-                // up to width or height, so that index is held on the last pixel and the pixel
-                // index stays within 0..width-1 and 0..height-1.
-                if ((outX_unrotated >= X_A && outX_unrotated < X_B && outY_unrotated >= Y_A && outY_unrotated < Y_B) && pixelCount > 20)
+                while (pixelCount < __maxPixelsQuantity)
                 {
-                    pointOnImage_CoordX = Math.Min((int)(outX_unrotated * kx + cx), __width - 1);
-                    pointOnImage_CoordY = Math.Min((int)(outY_unrotated * ky + cy), __height - 1);
+                    pixelCount++;
+                    // Take a random function
+                    functionIndex = rngFunctions.ExactNext();
 
-                    // Counts hits per pixel and keeps the highest count for log scaling in
-                    // Colorize.
-                    alpha = (__alphaChannel[pointOnImage_CoordX, pointOnImage_CoordY] += 1);
-                    __colorChannel[pointOnImage_CoordX, pointOnImage_CoordY] += randomColor;
+                    // Apply that function's a to f parameters to flame point
+                    p = starting + functionIndex * 6;
+                    outputX = flamePoint_CoordX * p[0] + flamePoint_CoordY * (*(p + 1)) + (*(p + 2));
+                    outputY = flamePoint_CoordX * p[3] + flamePoint_CoordY * (*(p + 4)) + (*(p + 5));
 
-                    if (alpha > __maxAlpha)
+                    Variations(functionsVariation[functionIndex], outputX, outputY, ref flamePoint_CoordX, ref flamePoint_CoordY);
+                    // Averages with the function's colour, so recent functions dominate. A colour of 1
+                    // applied twice from 0 gives 0.5, then 0.75.
+                    randomColor = (randomColor + functionsColors[functionIndex]) / 2;
+
+                    // To create non-rectangular images, do the test based on un-rotated pixel coordinates
+                    outX_unrotated = (flamePoint_CoordX * cos_t) - (flamePoint_CoordY * sin_t);
+                    outY_unrotated = (flamePoint_CoordY * cos_t) + (flamePoint_CoordX * sin_t);
+
+                    // The first 20 samples are dropped while the point settles onto the attractor.
+                    // Bounds are half-open; a point a rounding error below X_B or Y_B can still round
+                    // up to width or height, so that index is held on the last pixel and the pixel
+                    // index stays within 0..width-1 and 0..height-1.
+                    if ((outX_unrotated >= X_A && outX_unrotated < X_B && outY_unrotated >= Y_A && outY_unrotated < Y_B) && pixelCount > 20)
                     {
-                        __maxAlpha = alpha;
-                    }
-                }
-                drawingPercent = drawingPercent + proc;
-            }
+                        pointOnImage_CoordX = Math.Min((int)(outX_unrotated * kx + cx), __width - 1);
+                        pointOnImage_CoordY = Math.Min((int)(outY_unrotated * ky + cy), __height - 1);
 
-            Marshal.FreeHGlobal(c);
+                        // Counts hits per pixel and keeps the highest count for log scaling in
+                        // Colorize.
+                        alpha = (__alphaChannel[pointOnImage_CoordX, pointOnImage_CoordY] += 1);
+                        __colorChannel[pointOnImage_CoordX, pointOnImage_CoordY] += randomColor;
+
+                        if (alpha > __maxAlpha)
+                        {
+                            __maxAlpha = alpha;
+                        }
+                    }
+                    drawingPercent = drawingPercent + proc;
+                }
+            }
+            finally
+            {
+                Marshal.FreeHGlobal(c);
+            }
             drawingPercent = 1;
             timerTicker.Dispose();
             DrawingCompleteEvent();
@@ -534,8 +539,9 @@ namespace Chaos
             }
             
             int rgbComponentColor = 0;
-            // Each pixel adds 1/(width*height) to the progress. It is never reset here, so a
-            // second Colorize call starts from the old value.
+            // Each pixel adds 1/(width*height) to the progress, which starts from 0 on every
+            // call.
+            coloringPercent = 0;
             double coeff = 1D / (__width * __height);
             for (int y = 0; y < __height; y++)
             {
@@ -699,14 +705,19 @@ namespace Chaos
             // Draws into the output-size image, which reduces the oversampled buffer back to the
             // size passed to DrawFlame.
             wImg.DrawImage(colors, 0, 0, __width / __overSampling, __height / __overSampling);
+            wImg.Dispose();
+            arialFont.Dispose();
+            colorsGraph.Dispose();
+            colors.Dispose();
 
             coloringPercent = 1;
             timerTicker.Dispose();
             ColoringCompleteEvent();
         }
         /// <summary>
-        /// Thread.Abort stops the worker at an arbitrary point, so the buffers, progress and
-        /// unmanaged coefficient block are left as they were. The completion event is not raised.
+        /// Thread.Abort stops the worker at an arbitrary point, so the buffers and progress are
+        /// left as they were; the worker's finally frees the unmanaged coefficient block. The
+        /// completion event is not raised.
         /// </summary>
         public void CancelDrawing()
         {
