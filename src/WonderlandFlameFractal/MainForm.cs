@@ -423,10 +423,12 @@ namespace WonderlandFlameFractal {
         }
 
         private void MainForm_FormClosing(object sender, FormClosingEventArgs e) {
-            // In processing state we cannot close program yet also in palette-making state.
+            // In processing state we cannot close program yet also in palette-making state, nor
+            // while a presets thread still has to call back into this form.
             if (this.coloringState == State.Processing 
                 || this.drawingState == State.Processing 
-                || this.palettingState == State.Processing)
+                || this.palettingState == State.Processing
+                || this.presetsDataBaseState == State.Processing)
             {
                 MessageBox.Show("In processing state you can't close program!", "Warning", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
                 e.Cancel = true;
@@ -462,10 +464,10 @@ namespace WonderlandFlameFractal {
         }
 
         private void saveToolStripMenuItem_Click(object sender, EventArgs e) {
-            this.pictureSaveFileDialog.ShowDialog();
-            // Cancelling the dialog leaves FileName empty, so nothing is written. Only filter
-            // index 1 (JPEG) writes data; the file is created before the check.
-            if (this.pictureSaveFileDialog.FileName != "") {
+            // Cancelling the dialog writes nothing, even when FileName still holds the last
+            // saved path. Only filter index 1 (JPEG) writes data; the file is created before the
+            // check.
+            if (this.pictureSaveFileDialog.ShowDialog() == DialogResult.OK && this.pictureSaveFileDialog.FileName != "") {
                 System.IO.FileStream fstr_pic = (System.IO.FileStream)this.pictureSaveFileDialog.OpenFile();
                 int filterTypeIndex = this.pictureSaveFileDialog.FilterIndex;
                 if (filterTypeIndex == 1)
@@ -785,10 +787,10 @@ namespace WonderlandFlameFractal {
                 return false;
             }
 
-            // The sample count is computed in long so it cannot overflow. Only counts strictly
-            // above 2^32 are rejected; 65536 x 65536 at oversampling 1 equals 4294967296 exactly
-            // and passes.
-            if ((long)myOverSampling * (long)myWidth * myHeight > 4294967296) {
+            // The buffers' bytes, 20 per oversampled pixel as in RefreshFractalCreationTexts, are
+            // computed in double so they cannot overflow. Sizes above 1 GB (1073741824 B) are
+            // rejected: 4096 x 4096 passes at oversampling 1 (320 MB), not at 2 (1280 MB).
+            if ((double)myOverSampling * myOverSampling * myWidth * myHeight * 20 > 1073741824) {
                 MessageBox.Show("Image size on memory is greater than 1 GB.", "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
                 return false;
             }
@@ -945,8 +947,10 @@ namespace WonderlandFlameFractal {
             // in NOT state of drawing ending. start the drawing.
             if (!GetParametersFromFractalCreationTexts()) return;
 
-            // Now the drawing is processing.
+            // Now the drawing is processing. The new drawing replaces the coloured image, so
+            // File > Save waits for the next coloring.
             drawingState = State.Processing;
+            coloringState = State.ProcessingNotStarted;
 
             // Visible and disable the fractal panel controllers.
             VisibleFractalCreationControls(false);
@@ -1048,7 +1052,7 @@ namespace WonderlandFlameFractal {
         /// </summary>
         private void ShowPalette() {
             // Each palette entry fills one 28-pixel column at its x position.
-            for (int x = 0; x < maxColor-1; x++)
+            for (int x = 0; x < maxColor; x++)
                 for (int y = 0; y < 28; y++)
                     palImage.SetPixel(x, y, pal[x]);
             this.palettePictureBox.BackgroundImage = palImage;
@@ -1068,7 +1072,9 @@ namespace WonderlandFlameFractal {
                 pal[i] = firstPal[i];
             pal.Rotate(palRotation);
             // The bitmap is one pixel per palette entry wide and 28 pixels high, matching the row
-            // loop in ShowPalette. It is recreated whenever maxColor may have changed.
+            // loop in ShowPalette. It is recreated whenever maxColor may have changed, and the
+            // old one is released.
+            if (palImage != null) palImage.Dispose();
             palImage = new Bitmap(maxColor, 28);
             ShowPalette();
         }
@@ -1230,6 +1236,9 @@ namespace WonderlandFlameFractal {
             if (!GetParametersFromFractalCreationTexts()) return;
             if (!GetParametersFromImageCreationTexts()) return;
             if (!GetParametersFromPaletteTexts()) return;            
+            // The palette is saved as it is held, so its size stays maxColor until Random Palette
+            // makes one of the size typed.
+            maxColor = pal.Size;
 
             // In replacing operation no name, description value should be get from the user.
             // Because those are unchanged. just show a message.
@@ -1246,6 +1255,14 @@ namespace WonderlandFlameFractal {
             WonderlandFlameFractal.SaveAs save = new WonderlandFlameFractal.SaveAs();
             save.ShowDialog();
             if (save.buttonState == true) {
+                // Both the new and the replaced preset take the parameters as they stand in the
+                // panels. If they are not inserted correctly we go back to user to correct them.
+                if (!GetParametersFromFractalCreationTexts()) return;
+                if (!GetParametersFromImageCreationTexts()) return;
+                if (!GetParametersFromPaletteTexts()) return;
+                // The palette is saved as it is held, as in saveButton_Click.
+                maxColor = pal.Size;
+
                 // first we need to ckeck is there any preset with the same name or not.
                 DataRow row = SelectPresetWithName(save.presetName);
                 // An existing name is replaced in place of a new insert, so names stay unique in
@@ -1260,12 +1277,6 @@ namespace WonderlandFlameFractal {
                     }
                 }
                 else {
-                    // If there is no preset with the same name we should look at the all parameters 
-                    // are inserted correctly. If not we go back to user to correct them.
-                    if (!GetParametersFromFractalCreationTexts()) return;
-                    if (!GetParametersFromImageCreationTexts()) return;
-                    if (!GetParametersFromPaletteTexts()) return;
-
                     // Adding the parameteres to database. It only add the parameters.
                     AddParametersInTables(save.presetName, save.presetDescription);
                 }
@@ -1446,10 +1457,10 @@ namespace WonderlandFlameFractal {
                     index = (int)r["ColorIndex"];
                     // R, G and B are read as Int16, so the columns must hold 16-bit integers or
                     // the unboxing cast throws InvalidCastException.
-                    MainForm.firstPal[index] = Color.FromArgb((Int16)r["R"], (Int16)r["G"], (Int16)r["B"]);
-                    // pal receives the same colors as firstPal; no rotation is applied in this
-                    // loop.
-                    MainForm.pal[index] = MainForm.firstPal[index];
+                    MainForm.pal[index] = Color.FromArgb((Int16)r["R"], (Int16)r["G"], (Int16)r["B"]);
+                    // The stored palette is pal, already rotated by PalRotation, so firstPal takes
+                    // each color back at its unrotated place for later rotations.
+                    MainForm.firstPal[(index + MainForm.palRotation) % MainForm.maxColor] = MainForm.pal[index];
                 }
                 // Runs on the worker thread; the callback marshals itself to the UI thread.
                 __threadOperationFinishCallBack.Invoke();
@@ -1794,6 +1805,7 @@ namespace WonderlandFlameFractal {
 
             // By default in thread operation there are no way to comminicate with form
             // so we are handle it manualy.
+            palImage.Dispose();
             palImage = new Bitmap(maxColor, 28);
             ShowPalette();
             RefreshFractalCreationTexts();

@@ -69,6 +69,13 @@ namespace WonderlandFlameFractal.Tests
             message = TestSupport.AnswerNextMessage(DialogResult.OK);
             Compile("0", "150", "50");
             Assert.Equal("Width must be greater than or equal to 1.", message[0]);
+            // 1000 x 1000 at oversampling 8 needs 1280 MB of buffers.
+            SetText("oversamplingTextBox", "8");
+            SetText("widthTextBox", "1000");
+            SetText("heightTextBox", "1000");
+            message = TestSupport.AnswerNextMessage(DialogResult.OK);
+            TestSupport.Call(form, "drawButton_Click", null, EventArgs.Empty);
+            Assert.Equal("Image size on memory is greater than 1 GB.", message[0]);
             Assert.False(createImageButton.Enabled);
 
             Compile("200", "150", "50");
@@ -123,7 +130,7 @@ namespace WonderlandFlameFractal.Tests
             // An empty folder gives the dialog no thumbnails to make after it has closed.
             string file = Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName, "flame.jpg");
             TestSupport.Get<SaveFileDialog>(form, "pictureSaveFileDialog").FileName = file;
-            TestSupport.AnswerNextDialog(dialog => dialog.DialogResult = DialogResult.OK);
+            TestSupport.AnswerNextDialog(dialog => dialog.Controls.OfType<Button>().First(button => button.Text == "Save").PerformClick());
             TestSupport.Call(form, "saveToolStripMenuItem_Click", null, EventArgs.Empty);
 
             using (Image image = Image.FromFile(file))
@@ -131,6 +138,12 @@ namespace WonderlandFlameFractal.Tests
                 Assert.Equal(System.Drawing.Imaging.ImageFormat.Jpeg, image.RawFormat);
                 Assert.Equal(new Size(120, 90), image.Size);
             }
+
+            // Cancelling the dialog writes nothing, though it still holds the last file name.
+            File.Delete(file);
+            TestSupport.AnswerNextDialog(dialog => dialog.DialogResult = DialogResult.Cancel);
+            TestSupport.Call(form, "saveToolStripMenuItem_Click", null, EventArgs.Empty);
+            Assert.False(File.Exists(file));
         }
 
         [Fact]

@@ -74,6 +74,25 @@ namespace WonderlandFlameFractal.Tests
             TestSupport.Call(form, "saveAsButton_Click", null, EventArgs.Empty);
             TestSupport.WaitFor(() => presetsList.Enabled);
             Assert.Equal("two functions", new PresetsTableAdapter().GetData().Rows[0]["Description"]);
+
+            // Confirmed, it takes the panels' values; a Max Color typed without a new palette
+            // leaves the palette, and its size, as they are.
+            int paletteSize = MainForm.pal.Size;
+            TestSupport.Get<TextBox>(form, "widthTextBox").Text = "321";
+            TestSupport.Get<TextBox>(form, "maxColorTextBox").Text = (paletteSize + 10).ToString();
+            TestSupport.AnswerNextDialog(dialog =>
+            {
+                TestSupport.Get<TextBox>(dialog, "nameTextBox").Text = "Diagonal";
+                TestSupport.Get<Button>(dialog, "okButton").PerformClick();
+                TestSupport.AnswerNextMessage(DialogResult.Yes);
+            });
+            TestSupport.Call(form, "saveAsButton_Click", null, EventArgs.Empty);
+            TestSupport.WaitFor(() => presetsList.Enabled);
+            preset = new PresetsTableAdapter().GetData().Rows[0];
+            Assert.Equal(321, preset["ImageWidth"]);
+            Assert.Equal(paletteSize, preset["MaxColor"]);
+            Assert.Equal(paletteSize, MainForm.maxColor);
+            Assert.Equal(paletteSize, new PaletteTableAdapter().GetData().Rows.Count);
         }
 
         [Fact]
@@ -82,7 +101,11 @@ namespace WonderlandFlameFractal.Tests
             TestSupport.UseTwoFunctions();
             MainForm.gameInstance.functionsCoefs[1].f = 0.1;
             TestSupport.Get<TextBox>(form, "widthTextBox").Text = "123";
+            TrackBar rotation = TestSupport.Get<TrackBar>(form, "rotationTrackBar");
+            rotation.Value = rotation.Maximum / 2;
+            TestSupport.Call(form, "trackBar1_Scroll", null, EventArgs.Empty);
             Color savedColor = MainForm.pal[7];
+            Color unrotatedColor = MainForm.firstPal[7];
             SaveAs("Diagonal", "");
             // A new start reads the preset back from the database.
             form.Dispose();
@@ -98,6 +121,11 @@ namespace WonderlandFlameFractal.Tests
             Assert.Equal(0.1, MainForm.gameInstance.functionsCoefs[1].f);
             Assert.Equal(1, MainForm.gameInstance.functionsColors[1]);
             Assert.Equal(savedColor.ToArgb(), MainForm.pal[7].ToArgb());
+            // Rotation back to 0 gives the palette as it was before it was rotated.
+            rotation = TestSupport.Get<TrackBar>(form, "rotationTrackBar");
+            rotation.Value = 0;
+            TestSupport.Call(form, "trackBar1_Scroll", null, EventArgs.Empty);
+            Assert.Equal(unrotatedColor.ToArgb(), MainForm.pal[7].ToArgb());
         }
 
         [Fact]
