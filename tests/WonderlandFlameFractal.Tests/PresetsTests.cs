@@ -33,13 +33,18 @@ namespace WonderlandFlameFractal.Tests
             form.Dispose();
         }
 
-        private void SaveAs(string name, string description)
+        /// <summary>
+        /// Saves as name; replace, where given, answers the question that an existing name asks.
+        /// </summary>
+        private void SaveAs(string name, string description, DialogResult replace = DialogResult.None)
         {
             TestSupport.AnswerNextDialog(dialog =>
             {
                 TestSupport.Get<TextBox>(dialog, "nameTextBox").Text = name;
                 TestSupport.Get<TextBox>(dialog, "descriptionTextBox").Text = description;
                 TestSupport.Get<Button>(dialog, "okButton").PerformClick();
+                if (replace != DialogResult.None)
+                    TestSupport.AnswerNextMessage(replace);
             });
             TestSupport.Call(form, "saveAsButton_Click", null, EventArgs.Empty);
             TestSupport.WaitFor(() => presetsList.Enabled);
@@ -65,14 +70,7 @@ namespace WonderlandFlameFractal.Tests
             Assert.Equal(2, new CoefficientsTableAdapter().GetData().Rows.Count);
 
             // An existing name is replaced only after confirmation.
-            TestSupport.AnswerNextDialog(dialog =>
-            {
-                TestSupport.Get<TextBox>(dialog, "nameTextBox").Text = "Diagonal";
-                TestSupport.Get<Button>(dialog, "okButton").PerformClick();
-                TestSupport.AnswerNextMessage(DialogResult.No);
-            });
-            TestSupport.Call(form, "saveAsButton_Click", null, EventArgs.Empty);
-            TestSupport.WaitFor(() => presetsList.Enabled);
+            SaveAs("Diagonal", "", DialogResult.No);
             Assert.Equal("two functions", new PresetsTableAdapter().GetData().Rows[0]["Description"]);
 
             // Confirmed, it takes the panels' values; a Max Color typed without a new palette
@@ -80,14 +78,7 @@ namespace WonderlandFlameFractal.Tests
             int paletteSize = MainForm.pal.Size;
             TestSupport.Get<TextBox>(form, "widthTextBox").Text = "321";
             TestSupport.Get<TextBox>(form, "maxColorTextBox").Text = (paletteSize + 10).ToString();
-            TestSupport.AnswerNextDialog(dialog =>
-            {
-                TestSupport.Get<TextBox>(dialog, "nameTextBox").Text = "Diagonal";
-                TestSupport.Get<Button>(dialog, "okButton").PerformClick();
-                TestSupport.AnswerNextMessage(DialogResult.Yes);
-            });
-            TestSupport.Call(form, "saveAsButton_Click", null, EventArgs.Empty);
-            TestSupport.WaitFor(() => presetsList.Enabled);
+            SaveAs("Diagonal", "", DialogResult.Yes);
             preset = new PresetsTableAdapter().GetData().Rows[0];
             Assert.Equal(321, preset["ImageWidth"]);
             Assert.Equal(paletteSize, preset["MaxColor"]);
