@@ -173,9 +173,9 @@ namespace Chaos
             r = Math.Sqrt(x * x + y * y); 
             // Atan gives theta only in -pi/2..pi/2, so points in the left half-plane get the same
             // angle as their mirror through the origin. On the y axis pi/2 is used for both signs.
-            if ((double)(x) != 0f)
+            if (x != 0)
             {
-                theta = Math.Atan(y / (double)x);
+                theta = Math.Atan(y / x);
             }
             else
             {
@@ -523,9 +523,9 @@ namespace Chaos
             byte[,] valueGreen = new byte[__width, __height];
             byte[,] valueBlue = new byte[__width, __height];
             // Holds the alpha value of each pixel
-            byte[,] gridRed = new byte[__width, __height];
+            byte[,] valueAlpha = new byte[__width, __height];
 
-            int palleteIndex = 0;
+            int paletteIndex = 0;
             byte gradLine = 0;
             if (__gamma == 0)
             {
@@ -592,14 +592,14 @@ namespace Chaos
                     }
 
                     // Get an index into the color array based on the needColor (0..1) variable
-                    palleteIndex = (int)(needColor * (__maxColor - 1));
+                    paletteIndex = (int)(needColor * (__maxColor - 1));
                     // Byte cast truncates: brightness above 255 times needColor wraps around
                     // instead of clamping.
                     gradLine = (byte)(__brightness * needColor);
 
 
                     // Now get a corresponding color based on the given color quality and multiply by adjusted intensity
-                    rgbComponentColor = (int)(pal[palleteIndex].R * functionAlpha) + gradLine;
+                    rgbComponentColor = (int)(pal[paletteIndex].R * functionAlpha) + gradLine;
                     // Set the color value - clamp to 0,255
                     if (rgbComponentColor > 255)
                         rgbComponentColor = 255;
@@ -608,7 +608,7 @@ namespace Chaos
                     
                     valueRed[x, y] = (byte)rgbComponentColor;
                     // Now get a corresponding color based on the given color quality and multiply by adjusted intensity
-                    rgbComponentColor = (int)(pal[palleteIndex].G * functionAlpha) + gradLine;
+                    rgbComponentColor = (int)(pal[paletteIndex].G * functionAlpha) + gradLine;
                     // Set the color value - clamp to 0,255
                     if (rgbComponentColor > 255)
                         rgbComponentColor = 255;
@@ -617,7 +617,7 @@ namespace Chaos
                     
                     valueGreen[x, y] = (byte)rgbComponentColor;
                     // Now get a corresponding color based on the given color quality and multiply by adjusted intensity
-                    rgbComponentColor = (int)(pal[palleteIndex].B * functionAlpha) + gradLine;
+                    rgbComponentColor = (int)(pal[paletteIndex].B * functionAlpha) + gradLine;
                     // Set the color value - clamp to 0,255
                     if (rgbComponentColor > 255)
                         rgbComponentColor = 255;
@@ -629,7 +629,7 @@ namespace Chaos
 
                     // Stored as the pixel's alpha byte, so pixels with no hits are fully
                     // transparent.
-                    gridRed[x, y] = (byte)(255D * uAlpha);
+                    valueAlpha[x, y] = (byte)(255D * uAlpha);
 
 
                     // Update progress
@@ -663,12 +663,12 @@ namespace Chaos
             // The loop writes 4 bytes per pixel in B, G, R, A order.
             var bitmapData = colors.LockBits(new Rectangle(0, 0, colors.Width, colors.Height), System.Drawing.Imaging.ImageLockMode.WriteOnly, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
 
-            int rowPadding = bitmapData.Stride;
+            int stride = bitmapData.Stride;
             IntPtr scan0 = bitmapData.Scan0;
             byte* p = (byte*)(void*)scan0;
 
             // Padding at the end of each row: stride minus width times 4 bytes
-            int nOffset = rowPadding - (colors.Width * 4);
+            int nOffset = stride - (colors.Width * 4);
 
             int nWidth = colors.Width;
             for (int y = 0; y < colors.Height; y++)
@@ -681,7 +681,7 @@ namespace Chaos
                     ++p;
                     *p = valueRed[x, y];
                     ++p;
-                    *p = gridRed[x, y];
+                    *p = valueAlpha[x, y];
                     ++p;
                 }
 
@@ -696,9 +696,9 @@ namespace Chaos
 
 
             // Caption height scales with width: a 1600-pixel bitmap gives about 26.7 pixels.
-            Font arialFont = new Font(FontFamily.GenericMonospace, (colors.Width / 60f), FontStyle.Italic, GraphicsUnit.Pixel);
-            SizeF hderSize = colorsGraph.MeasureString(text, arialFont);
-            colorsGraph.DrawString(text, arialFont, Brushes.White, new PointF(2, colors.Height - hderSize.Height - 2));
+            Font captionFont = new Font(FontFamily.GenericMonospace, (colors.Width / 60f), FontStyle.Italic, GraphicsUnit.Pixel);
+            SizeF captionSize = colorsGraph.MeasureString(text, captionFont);
+            colorsGraph.DrawString(text, captionFont, Brushes.White, new PointF(2, colors.Height - captionSize.Height - 2));
 
 
             Graphics wImg = Graphics.FromImage(__workImage);
@@ -706,7 +706,7 @@ namespace Chaos
             // size passed to DrawFlame.
             wImg.DrawImage(colors, 0, 0, __width / __overSampling, __height / __overSampling);
             wImg.Dispose();
-            arialFont.Dispose();
+            captionFont.Dispose();
             colorsGraph.Dispose();
             colors.Dispose();
 
@@ -730,7 +730,7 @@ namespace Chaos
         /// <summary>
         /// Disposes the shared timer, which refers to the one from the most recently started pass.
         /// </summary>
-        public void CancleColoring()
+        public void CancelColoring()
         {
             if (colorizeThread.ThreadState != ThreadState.Unstarted)
             {

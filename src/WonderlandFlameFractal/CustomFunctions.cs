@@ -83,7 +83,7 @@ namespace WonderlandFlameFractal
                 // Any running draw or colour pass is stopped first, so a stale pass cannot finish
                 // later and overwrite the thumbnail with old settings.
                 gameInstance.CancelDrawing();
-                gameInstance.CancleColoring();
+                gameInstance.CancelColoring();
                 gameInstance.drawingPercent = 0;
                 gameInstance.ProcessPriority = ThreadPriority.Lowest;
                 // The preview is a small 100x100 render at lowest priority, to keep the dialog
@@ -164,7 +164,7 @@ namespace WonderlandFlameFractal
         private void CustomFunctions_FormClosing(object sender, FormClosingEventArgs e)
         {
             gameInstance.CancelDrawing();
-            gameInstance.CancleColoring();
+            gameInstance.CancelColoring();
         }
 
         protected override void Dispose(bool disposing)

@@ -979,7 +979,7 @@ namespace WonderlandFlameFractal {
                     System.Media.SystemSounds.Asterisk.Play();
 
                 // Cancel the coloring process.
-                MainForm.gameInstance.CancleColoring();
+                MainForm.gameInstance.CancelColoring();
 
                 // Enable the panel component.
                 VisibleFractalCreationControls(true);
