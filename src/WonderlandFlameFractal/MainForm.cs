@@ -177,7 +177,7 @@ namespace WonderlandFlameFractal {
         private Label brightnessLabel;
         private Label qualityLabel;
         private Label motionBlurLabel;
-        private Label sizeLabel;
+        private Label zoomLabel;
         private Label rotationLabel;
 
         /// <summary>
@@ -476,7 +476,7 @@ namespace WonderlandFlameFractal {
             }
         }
 
-        private void trackBar1_Scroll(object sender, EventArgs e) {
+        private void rotationTrackBar_Scroll(object sender, EventArgs e) {
             MainForm.palRotation = rotationTrackBar.Value;
             // The rotated palette is rebuilt from the unrotated firstPal on every scroll, so
             // rotation is absolute, not cumulative. Rotating pal in place would add each new
@@ -509,9 +509,9 @@ namespace WonderlandFlameFractal {
             // Three buffers per sample: two of 8 bytes and one of 4, so 20 bytes per sample.
             // Example: 300 x 300 with oversampling 1 gives 90,000 samples, 720,000 + 720,000 +
             // 360,000 = 1,800,000 B, shown as "Size:~ 1 MB" because the division is integer.
-            long imageMemSize = (long)MainForm.width * (long)MainForm.overSampling * MainForm.height * MainForm.overSampling * 8;
+            long imageMemSize = (long)MainForm.width * MainForm.overSampling * MainForm.height * MainForm.overSampling * 8;
             imageMemSize = imageMemSize + imageMemSize;
-            imageMemSize = imageMemSize + (long)MainForm.width * (long)MainForm.overSampling * MainForm.height * MainForm.overSampling * 4;
+            imageMemSize = imageMemSize + (long)MainForm.width * MainForm.overSampling * MainForm.height * MainForm.overSampling * 4;
 
             // Thresholds are 1024 and 1024*1024, and each unit is truncated, not rounded.
             if (imageMemSize < 1024)
@@ -1600,8 +1600,8 @@ namespace WonderlandFlameFractal {
                 // Replacement is remove then add. The add thread is started only from the remove
                 // callback, so the old rows are deleted and written back before the new ones are
                 // inserted.
-                RemoveParametersFromTablesThreading rpftta = new RemoveParametersFromTablesThreading(__presetID,new ThreadCallback(FirstStepFinishCallBack));
-                Thread t = new Thread(new ThreadStart(rpftta.RemoveParametersFromTable));
+                RemoveParametersFromTablesThreading removeWorker = new RemoveParametersFromTablesThreading(__presetID,new ThreadCallback(FirstStepFinishCallBack));
+                Thread t = new Thread(new ThreadStart(removeWorker.RemoveParametersFromTable));
                 t.Start();
             }
             /// <summary>
@@ -1611,8 +1611,8 @@ namespace WonderlandFlameFractal {
             private void FirstStepFinishCallBack() {
                 // The added preset takes a new ID from the max-plus-one rule in
                 // AddParametersInTables, not the removed presetID.
-                AddParametersInTablesThreading apitta = new AddParametersInTablesThreading(__presetName, __presetDescription, __threadOperationFinishCallBack);
-                Thread t = new Thread(new ThreadStart(apitta.AddParametersInTables));
+                AddParametersInTablesThreading addWorker = new AddParametersInTablesThreading(__presetName, __presetDescription, __threadOperationFinishCallBack);
+                Thread t = new Thread(new ThreadStart(addWorker.AddParametersInTables));
                 t.Start();
             }
         }
@@ -1683,10 +1683,10 @@ namespace WonderlandFlameFractal {
             this.VisiblePresetsControls(false);
 
             // Create seperate instance in memory to get the work to another thread.
-            LoadTablesThreading tta = new LoadTablesThreading(this.presetsDataSet, new ThreadCallback(this.LoadFinishCallback));
+            LoadTablesThreading worker = new LoadTablesThreading(this.presetsDataSet, new ThreadCallback(this.LoadFinishCallback));
 
             // Allocate the new thread timer in allocated instance.
-            System.Threading.Thread oThread = new Thread(new ThreadStart(tta.LoadTables));
+            System.Threading.Thread oThread = new Thread(new ThreadStart(worker.LoadTables));
 
             // Alright let's go!
             oThread.Start();
@@ -1714,8 +1714,8 @@ namespace WonderlandFlameFractal {
             RefreshColoringProgressBar();
 
 
-            LoadParametersFromTablesThreading lpfttta = new LoadParametersFromTablesThreading(presetName,new ThreadCallback (this.LoadParametersFinishCallBack));
-            Thread oThread = new Thread(new ThreadStart(lpfttta.LoadParametersFromTables));
+            LoadParametersFromTablesThreading worker = new LoadParametersFromTablesThreading(presetName,new ThreadCallback (this.LoadParametersFinishCallBack));
+            Thread oThread = new Thread(new ThreadStart(worker.LoadParametersFromTables));
             oThread.Start();
         }
 
@@ -1731,8 +1731,8 @@ namespace WonderlandFlameFractal {
             // Disable panel controls on the form.
             VisiblePresetsControls(false);
 
-            AddParametersInTablesThreading apfttta = new AddParametersInTablesThreading(presetName, presetDescription,new ThreadCallback(this.AddParametersFinishCallBack));
-            Thread oThread = new Thread(new ThreadStart(apfttta.AddParametersInTables));
+            AddParametersInTablesThreading worker = new AddParametersInTablesThreading(presetName, presetDescription,new ThreadCallback(this.AddParametersFinishCallBack));
+            Thread oThread = new Thread(new ThreadStart(worker.AddParametersInTables));
             oThread.Start();
         }
 
@@ -1750,7 +1750,7 @@ namespace WonderlandFlameFractal {
             VisiblePresetsControls(false);
 
             // The constructor itself starts the worker thread, so no thread is started here.
-            ReplaceParametersInTablesThreading rpfttta = new ReplaceParametersInTablesThreading(presetID,presetName,presetDescription,new ThreadCallback(this.ReplaceParametersFinishCallBack));
+            new ReplaceParametersInTablesThreading(presetID,presetName,presetDescription,new ThreadCallback(this.ReplaceParametersFinishCallBack));
         }
 
         /// <summary>
@@ -1764,8 +1764,8 @@ namespace WonderlandFlameFractal {
             // Disable the controls on the Presets List Control panel.
             VisiblePresetsControls(false);
 
-            RemoveParametersFromTablesThreading rpfttta = new RemoveParametersFromTablesThreading(presetID,new ThreadCallback(this.RemoveFinishCallback));
-            Thread oThread = new Thread(new ThreadStart(rpfttta.RemoveParametersFromTable));
+            RemoveParametersFromTablesThreading worker = new RemoveParametersFromTablesThreading(presetID,new ThreadCallback(this.RemoveFinishCallback));
+            Thread oThread = new Thread(new ThreadStart(worker.RemoveParametersFromTable));
             oThread.Start();
         }
 
@@ -1936,7 +1936,7 @@ namespace WonderlandFlameFractal {
             this.motionBlurTextBox = new System.Windows.Forms.TextBox();
             this.motionBlurLabel = new System.Windows.Forms.Label();
             this.zoomTextBox = new System.Windows.Forms.TextBox();
-            this.sizeLabel = new System.Windows.Forms.Label();
+            this.zoomLabel = new System.Windows.Forms.Label();
             this.mainMenuStrip = new System.Windows.Forms.MenuStrip();
             this.fileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.saveToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -2310,15 +2310,15 @@ namespace WonderlandFlameFractal {
             this.zoomTextBox.Size = new System.Drawing.Size(57, 22);
             this.zoomTextBox.TabIndex = 44;
             // 
-            // sizeLabel
+            // zoomLabel
             // 
-            this.sizeLabel.AutoSize = true;
-            this.sizeLabel.Location = new System.Drawing.Point(321, 102);
-            this.sizeLabel.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-            this.sizeLabel.Name = "sizeLabel";
-            this.sizeLabel.Size = new System.Drawing.Size(44, 17);
-            this.sizeLabel.TabIndex = 43;
-            this.sizeLabel.Text = "Zoom";
+            this.zoomLabel.AutoSize = true;
+            this.zoomLabel.Location = new System.Drawing.Point(321, 102);
+            this.zoomLabel.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            this.zoomLabel.Name = "zoomLabel";
+            this.zoomLabel.Size = new System.Drawing.Size(44, 17);
+            this.zoomLabel.TabIndex = 43;
+            this.zoomLabel.Text = "Zoom";
             // 
             // mainMenuStrip
             // 
@@ -2469,7 +2469,7 @@ namespace WonderlandFlameFractal {
             this.rotationTrackBar.Name = "rotationTrackBar";
             this.rotationTrackBar.Size = new System.Drawing.Size(432, 56);
             this.rotationTrackBar.TabIndex = 49;
-            this.rotationTrackBar.Scroll += new System.EventHandler(this.trackBar1_Scroll);
+            this.rotationTrackBar.Scroll += new System.EventHandler(this.rotationTrackBar_Scroll);
             // 
             // rotationDegreeLabel
             // 
@@ -2665,7 +2665,7 @@ namespace WonderlandFlameFractal {
             this.drawGroupBox.Controls.Add(this.centerXLabel);
             this.drawGroupBox.Controls.Add(this.zoomTextBox);
             this.drawGroupBox.Controls.Add(this.centerXTextBox);
-            this.drawGroupBox.Controls.Add(this.sizeLabel);
+            this.drawGroupBox.Controls.Add(this.zoomLabel);
             this.drawGroupBox.Controls.Add(this.centerYLabel);
             this.drawGroupBox.Controls.Add(this.motionBlurTextBox);
             this.drawGroupBox.Controls.Add(this.centerYTextBox);

@@ -32,7 +32,7 @@ namespace WonderlandFlameFractal.Tests
                 foreach (int degree in new[] { 10, 3 })
                 {
                     rotation.Value = degree;
-                    TestSupport.Call(form, "trackBar1_Scroll", null, EventArgs.Empty);
+                    TestSupport.Call(form, "rotationTrackBar_Scroll", null, EventArgs.Empty);
                     Assert.Equal(MainForm.firstPal[degree], MainForm.pal[0]);
                     Assert.Equal(MainForm.firstPal[(99 + degree) % 100], MainForm.pal[99]);
                     Assert.Equal(degree.ToString(), TestSupport.Get<Label>(form, "rotationDegreeLabel").Text);

@@ -94,7 +94,7 @@ namespace WonderlandFlameFractal.Tests
             TestSupport.Get<TextBox>(form, "widthTextBox").Text = "123";
             TrackBar rotation = TestSupport.Get<TrackBar>(form, "rotationTrackBar");
             rotation.Value = rotation.Maximum / 2;
-            TestSupport.Call(form, "trackBar1_Scroll", null, EventArgs.Empty);
+            TestSupport.Call(form, "rotationTrackBar_Scroll", null, EventArgs.Empty);
             Color savedColor = MainForm.pal[7];
             Color unrotatedColor = MainForm.firstPal[7];
             SaveAs("Diagonal", "");
@@ -115,7 +115,7 @@ namespace WonderlandFlameFractal.Tests
             // Rotation back to 0 gives the palette as it was before it was rotated.
             rotation = TestSupport.Get<TrackBar>(form, "rotationTrackBar");
             rotation.Value = 0;
-            TestSupport.Call(form, "trackBar1_Scroll", null, EventArgs.Empty);
+            TestSupport.Call(form, "rotationTrackBar_Scroll", null, EventArgs.Empty);
             Assert.Equal(unrotatedColor.ToArgb(), MainForm.pal[7].ToArgb());
         }
 
